@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Copies a rigidbody's linear and angular velocity at the moment it is constructed.
+/// </summary>
+public class RigidbodyVelocity {
+	public Vector3 velocity;
+	public Vector3 angularVeloccity;
+	public RigidbodyVelocity(Rigidbody rigidbody){
+		velocity = rigidbody.velocity;
+		angularVeloccity = rigidbody.angularVelocity;
+	}
+}

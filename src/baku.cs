@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class baku : MonoBehaviour
+{
+	int bound=3;
+	int destroyTime=90;
+	int jikan=1;
+	Color alpha = new Color(0,0,0,0.01f);
+	Color alpha2 = new Color(0.02f,0.025f,0.25f,0.03f);
+
+	void Start ()
+	{
+		GetComponent<Rigidbody>().velocity = new Vector3((Random.value - 0.5f) * 3.5f, (Random.value + 1.3f) * 2 ,(Random.value - 0.5f) * 3.5f);
+		GetComponent<Rigidbody>().angularVelocity = new Vector3((Random.value - 0.5f) * 15, (Random.value - 0.5f) * 15, (Random.value - 0.5f) * 15 );
+	}
+
+	void Update(){
+		if(bound<=0){
+			Destroy(this.gameObject);
+		}
+		// jikan counts frames, so with destroyTime 90 the piece lives at most about 89 frames.
+		jikan++;
+		if(destroyTime<=jikan){
+			Destroy(this.gameObject);
+		}
+		//透明度を少しづつ下げていって消す
+		if(GetComponent<Renderer>().material.color.a>=128){
+			GetComponent<Renderer>().material.color-=alpha;
+		}else if(GetComponent<Renderer>().material.color.a>=0){
+			GetComponent<Renderer>().material.color-=alpha2;
+		}else{
+			Destroy(this.gameObject);
+		}	}
+
+	/// <summary>
+	/// Each hit on a "jimen" object uses up one of three bounces.
+	/// </summary>
+	void OnCollisionEnter(Collision collision){
+		if(collision.gameObject.tag=="jimen"){
+			bound--;
+		}
+	}
+}
