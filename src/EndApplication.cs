@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Advertisements;
 
 /// <summary>
 /// Escape opens the exit dialog instead of quitting; the app only closes when QuitEnd is called.
@@ -31,6 +32,11 @@ public class EndApplication : MonoBehaviour
 	public void Quit(){
 		Invoke ("DelayAd", 0.5f);
 		endDialog.SetActive (true);
+	}
+	void DelayAd(){
+		if (Advertisement.IsReady()) {
+			Advertisement.Show();
+		}
 	}
 	public void QuitEnd(){
 		Application.Quit();

@@ -201,6 +201,7 @@ public class score : MonoBehaviour {
                 con_tinue = 0;
                 huta = 0;
             }
+        }
 
             // The tutorial counts down from 6. Step 2 and below show the jump button, 2 shows
             // jump01, 1 shows jump02, and 0 or less hides the tutorial.
@@ -679,8 +680,6 @@ public class score : MonoBehaviour {
                 break;
 
             }
-
-        }
 
     }
 }
