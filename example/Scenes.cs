@@ -41,6 +41,9 @@ public static class Scenes
 
 	static GameObject burst, sparks, head, body;
 
+	/// <summary>The walker prefabs that the wave spawners pick from: enemy, enemy_s, dammy, enemy2, enemy3, enemy4, shield.</summary>
+	public static GameObject[] enemies;
+
 	public static void MainScene()
 	{
 		burst = Burst();
@@ -168,7 +171,7 @@ public static class Scenes
 
 	static void Waves(wave w)
 	{
-		GameObject[] kinds = { Enemy<enemy>("enemy", "enemy"), Enemy<enemy_s>("enemy_s", "enemy"), Enemy<dammy>("dammy", "Untagged"),
+		GameObject[] kinds = enemies = new[] { Enemy<enemy>("enemy", "enemy"), Enemy<enemy_s>("enemy_s", "enemy"), Enemy<dammy>("dammy", "Untagged"),
 			Enemy<enemy2>("enemy2", "enemy3"), Enemy<enemy3>("enemy3", "enemy4"), Enemy<enemy4>("enemy4", "enemy5"), Shield() };
 		GameObject[] prefabs = new GameObject[waveSides.Length];
 		for (int n = 0; n < waveSides.Length; n++)
