@@ -29,13 +29,15 @@ public static class Program
 	public static void Command(string line)
 	{
 		string[] words = line.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
-		int frames = 1;
-		if (words.Length == 2 && words[0] == "wait")
-			frames = System.Math.Max(1, int.Parse(words[1]));
-		else if (words.Length == 2 && words[0] == "key")
-			Toggle(Input.keys, System.Enum.Parse<KeyCode>(words[1]));
-		else if (words.Length == 2 && words[0] == "mouse")
-			Toggle(Input.mouseButtons, int.Parse(words[1]));
+		string word = words.Length == 2 ? words[0] : null;
+		int frames = 1, number = 0;
+		KeyCode key;
+		if (word == "wait" && int.TryParse(words[1], out number))
+			frames = System.Math.Max(1, number);
+		else if (word == "key" && System.Enum.TryParse(words[1], out key))
+			Toggle(Input.keys, key);
+		else if (word == "mouse" && int.TryParse(words[1], out number))
+			Toggle(Input.mouseButtons, number);
 		else if (words.Length != 1 || !Click(words[0]))
 			System.Console.WriteLine("unknown command: " + line);
 		Engine.Run(frames);
