@@ -77,9 +77,10 @@ namespace UnityEngine
 				body.transform.position = body.transform.position + body.velocity * deltaTime;
 			}
 			List<BoxCollider> colliders = Colliders();
+			List<BoxCollider> stillColliders = colliders.Where(c => c.attachedRigidbody == null).ToList();
 			foreach (BoxCollider moving in colliders.Where(c => c.attachedRigidbody != null))
 			{
-				foreach (BoxCollider still in colliders.Where(c => c.attachedRigidbody == null))
+				foreach (BoxCollider still in stillColliders)
 					PushOut(moving, still);
 			}
 			HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
