@@ -374,8 +374,14 @@ public static class Scenes
 	static T Place<T>(T component, float x, float y, float z) where T : Component
 	{
 		component.transform.position = new Vector3(x, y, z);
-		component.transform.rotation = Quaternion.Euler(0, x < 0 ? 90 : x > 0 ? -90 : z > 0 ? 180 : 0, 0);
+		component.transform.rotation = TowardCentre(x, z);
 		return component;
+	}
+
+	/// <summary>The turn that faces a point on one of the four sides toward the crossroads.</summary>
+	public static Quaternion TowardCentre(float x, float z)
+	{
+		return Quaternion.Euler(0, x < 0 ? 90 : x > 0 ? -90 : z > 0 ? 180 : 0, 0);
 	}
 
 	static T Add<T>(GameObject o) where T : Component

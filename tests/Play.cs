@@ -87,6 +87,6 @@ public static class Play
 	public static GameObject Spawn(string prefab, float x, float z)
 	{
 		GameObject original = Scenes.enemies.First(o => o.name == prefab);
-		return Object.Instantiate(original, new Vector3(x, 0.5f, z), Quaternion.Euler(0, x < 0 ? 90 : x > 0 ? -90 : z > 0 ? 180 : 0, 0));
+		return Object.Instantiate(original, new Vector3(x, 0.5f, z), Scenes.TowardCentre(x, z));
 	}
 }
