@@ -27,7 +27,7 @@ public static class Scenes
 		Add<AudioSource>(logo);
 		Clips(logo, Clip("logo", 1.5f, false, 0.5f, "Voice", 1.5f, "del"));
 		Exit(canvas);
-		Add<screen>(Make("camera", null, 0, 10, -10));
+		Add<screen>(Make("camera", null, 0, 10, -10, "MainCamera"));
 	}
 
 	public static void CreditScene()
@@ -58,7 +58,7 @@ public static class Scenes
 
 		GameObject axis = Make("camera axis", root);
 		Add<cameraAxis>(axis);
-		GameObject camera = Make("camera", axis, 0, 10, -10);
+		GameObject camera = Make("camera", axis, 0, 10, -10, "MainCamera");
 		Add<camera_s>(camera);
 		Add<screen>(camera);
 

@@ -67,6 +67,7 @@ namespace UnityEngine
 
 		public static void Step()
 		{
+			SceneManager.LoadPending();
 			Time.Advance();
 			foreach (Behaviour behaviour in Behaviours())
 			{
@@ -91,7 +92,6 @@ namespace UnityEngine
 			foreach (Object obj in destroyQueue.ToList())
 				Remove(obj);
 			destroyQueue.Clear();
-			SceneManager.LoadPending();
 		}
 
 		static List<Behaviour> Behaviours()

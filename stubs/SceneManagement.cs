@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity): scenes are built by builders that the host registers
-// by name. A load happens at the end of the frame: it clears the scene and keeps statics.
+// by name. A load happens at the start of the next frame: it clears the scene and keeps statics.
 using System.Collections.Generic;
 
 namespace UnityEngine.SceneManagement

@@ -47,7 +47,7 @@ public class MenuTests
 		Assert.Equal("title", SceneManager.GetActiveScene().name);
 
 		new GameObject("reset").AddComponent<reset2>();
-		Play.Frames(1);
+		Play.Frames(2);
 		Assert.Equal("main", SceneManager.GetActiveScene().name);
 	}
 
@@ -56,13 +56,16 @@ public class MenuTests
 	{
 		Play.Game();
 		Transform axis = Play.Find("camera axis").transform;
+		Transform camera = Assert.Single(Play.Tagged("MainCamera")).transform;
 		Play.Frames(30);
 		Assert.Equal(1f, axis.forward.z, 4);
+		Vector3 seen = camera.position;
 		Input.mouseButtons.Add(0);
 		Play.Frames(60);
 		Input.mouseButtons.Clear();
 		Play.Frames(30);
 		Assert.Equal((float)System.Math.Sin(System.Math.PI / 18), axis.forward.x, 3);
+		Assert.NotEqual(seen, camera.position);
 	}
 
 	[Fact]

@@ -10,6 +10,7 @@ public class TitleTests
 	public void TitleButtonsLoadTheirScenesWhileTheLogoSpeaksAndTheOrientationStays()
 	{
 		Play.Scene("title");
+		Assert.False(Play.Shown("end dialog"));
 		Screen.orientation = ScreenOrientation.Portrait;
 		Play.Frames(100);
 		Assert.Equal(1, Play.Find("logo").GetComponent<AudioSource>().playCount);
