@@ -62,11 +62,11 @@ public static class Scenes
 		Add<camera_s>(camera);
 		Add<screen>(camera);
 
-		Box(Make("ground", root, 0, 0, 0, "jimen"), 30, 1, 30).center = new Vector3(0, -0.5f, 0);
-		Box(Make("deadzone west", root, -14, 1, 0, "deadzone"), 1, 4, 30);
-		Box(Make("deadzone east", root, 14, 1, 0, "deadzone"), 1, 4, 30);
-		Box(Make("deadzone north", root, 0, 1, 14, "deadzone"), 30, 4, 1);
-		Box(Make("deadzone south", root, 0, 1, -14, "deadzone"), 30, 4, 1);
+		Box(Make("ground", root, 0, 0, 0, "jimen"), 32, 1, 32).center = new Vector3(0, -0.5f, 0);
+		Box(Make("deadzone west", root, -16, 1, 0, "deadzone"), 1, 4, 32);
+		Box(Make("deadzone east", root, 16, 1, 0, "deadzone"), 1, 4, 32);
+		Box(Make("deadzone north", root, 0, 1, 16, "deadzone"), 32, 4, 1);
+		Box(Make("deadzone south", root, 0, 1, -16, "deadzone"), 32, 4, 1);
 
 		GameObject ui = Panel("ui", root);
 		GameObject controls = Panel("controls", ui);
@@ -142,10 +142,10 @@ public static class Scenes
 		Waves(w);
 
 		GameObject train = Train();
-		Place(Add<trans_train>(Make("train west", root)), -11, 1, 0).enemy = train;
-		Place(Add<trans_train>(Make("train north", root)), 0, 1, 11).enemy = train;
-		Place(Add<trans_train>(Make("train east", root)), 11, 1, 0).enemy = train;
-		Place(Add<trans_train>(Make("train south", root)), 0, 1, -11).enemy = train;
+		Place(Add<trans_train>(Make("train west", root)), -11, 0.5f, 0).enemy = train;
+		Place(Add<trans_train>(Make("train north", root)), 0, 0.5f, 11).enemy = train;
+		Place(Add<trans_train>(Make("train east", root)), 11, 0.5f, 0).enemy = train;
+		Place(Add<trans_train>(Make("train south", root)), 0, 0.5f, -11).enemy = train;
 	}
 
 	/// <summary>Wave n's spawners, west, north, east and south: a spawner kind and the enemies it picks from.</summary>
@@ -245,7 +245,7 @@ public static class Scenes
 
 	static GameObject Train()
 	{
-		GameObject o = Engine.Prefab(Body(Make("train", null, 0, 0, 0, "enemy2"), 2, 2, 4, false));
+		GameObject o = Engine.Prefab(Body(Make("train", null, 0, 0, 0, "enemy2"), 2, 1, 2, false));
 		Add<ch_move>(o);
 		Add<train_shake>(o);
 		Clips(o, Clip("train", 1, true, 0.5f, "sindou"));

@@ -45,7 +45,7 @@ public class EnemyTests
 		Assert.Equal(3.25f, enemy.GetComponent<Rigidbody>().velocity.x);
 		Assert.Equal(-6.25f, runner.GetComponent<Rigidbody>().velocity.x);
 		Assert.Equal(-3.85f, slow.GetComponent<Rigidbody>().velocity.z);
-		Play.Frames(400);
+		Play.Frames(440);
 		Assert.Empty(Play.Named("enemy(Clone)"));
 		Assert.Equal(-2, score.num);
 		Assert.Equal(0, score.point);

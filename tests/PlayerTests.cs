@@ -146,7 +146,7 @@ public class PlayerTests
 		Play.Game();
 		Play.Spawn("enemy", -7, 0);
 		GameObject train = Play.Find("train north").GetComponent<trans_train>().enemy;
-		Object.Instantiate(train, new Vector3(0, 1, 11), Quaternion.Euler(0, 180, 0));
+		Object.Instantiate(train, new Vector3(0, 0.5f, 11), Quaternion.Euler(0, 180, 0));
 		for (int i = 0; i < 140; i++)
 		{
 			player.muteki = 1;

@@ -107,11 +107,20 @@ public class WaveTests
 			shook |= camera.localPosition.x != 0;
 		}
 		Assert.True(shook);
-		Play.Frames(200);
+		Play.Frames(80);
+		Play.Click("ninja_jump");
+		Play.Frames(29);
+		Play.Click("ninja_jump");
+		Play.Frames(90);
+		Assert.True(Play.Hero.activeSelf);
+		Assert.True(train.transform.position.x > 1.5f);
 		Assert.True(Play.Shown("warning"));
 		Play.Frames(40);
 		Assert.False(Play.Shown("warning"));
 		Assert.Equal(0, warning.loopCount);
+		// Stopped by the far deadzone, clear of the walkers that appear at x 12.
+		Play.Frames(200);
+		Assert.Equal(14.5f, train.transform.position.x, 3);
 	}
 
 	[Fact]
@@ -132,6 +141,6 @@ public class WaveTests
 		Play.Frames(2);
 		Assert.Equal(0, score.trainGo);
 		GameObject train = Play.Tagged("enemy2").Single();
-		Assert.Equal(new Vector3(0, 1, 11), train.transform.position);
+		Assert.Equal(new Vector3(0, 0.5f, 11), train.transform.position);
 	}
 }
