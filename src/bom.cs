@@ -9,7 +9,7 @@ public class bom : MonoBehaviour
 
 	void Update(){
 		//透明度を少しづつ下げていって消す
-		if(GetComponent<Renderer>().material.color.a>=128){
+		if(GetComponent<Renderer>().material.color.a>=0.5f){
 			GetComponent<Renderer>().material.color-=alpha;
 		}
 	}

@@ -26,7 +26,7 @@ public class hi : MonoBehaviour
 			Destroy(this.gameObject);
 		}
 		//透明度を少しづつ下げていって消す
-		if(GetComponent<Renderer>().material.color.a>=128){
+		if(GetComponent<Renderer>().material.color.a>=0.5f){
 			GetComponent<Renderer>().material.color-=alpha;
 		}else if(GetComponent<Renderer>().material.color.a>=0){
 			GetComponent<Renderer>().material.color-=alpha2;

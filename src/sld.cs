@@ -60,7 +60,7 @@ public class sld : MonoBehaviour {
             Destroy(hit.collider.gameObject);
 
             hitpoint = hitpoint - 1f;
-            if (hitpoint <= 0)
+            if (hitpoint == 0)
             {
                 Instantiate(bp, transform.position, transform.rotation);
                 Destroy(this.gameObject);
@@ -76,7 +76,7 @@ public class sld : MonoBehaviour {
             Destroy(hit.collider.gameObject);
 
             hitpoint = hitpoint - 1f;
-            if (hitpoint <= 0)
+            if (hitpoint == 0)
             {
                 Instantiate(bp, transform.position, transform.rotation);
                 Destroy(this.gameObject);
@@ -92,7 +92,7 @@ public class sld : MonoBehaviour {
             Destroy(hit.collider.gameObject);
 
             hitpoint = hitpoint - 1f;
-            if (hitpoint <= 0)
+            if (hitpoint == 0)
             {
                 Instantiate(bp, transform.position, transform.rotation);
                 Destroy(this.gameObject);
@@ -111,7 +111,7 @@ public class sld : MonoBehaviour {
         {
             ch_move.shake();
             hitpoint = hitpoint - 1f;
-            if (hitpoint <= 0)
+            if (hitpoint == 0)
             {
                 Instantiate(bp, transform.position, transform.rotation);
                 Destroy(this.gameObject);
@@ -121,7 +121,7 @@ public class sld : MonoBehaviour {
         {
             ch_move.shake();
             hitpoint = hitpoint - 1f;
-            if (hitpoint <= 0)
+            if (hitpoint == 0)
             {
                Instantiate(bp, transform.position, transform.rotation);
                 Destroy(this.gameObject);
@@ -134,7 +134,7 @@ public class sld : MonoBehaviour {
             next = Time.time + suki;
             ch_move.shake();
             hitpoint = hitpoint - 1f;
-            if (hitpoint <= 0)
+            if (hitpoint == 0)
             {
                 Instantiate(bp, transform.position, transform.rotation);
                 Destroy(this.gameObject);

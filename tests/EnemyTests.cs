@@ -146,6 +146,19 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void TwoRaysFindingShotsInOneFrameBreakTheShieldOnce()
+	{
+		Play.Game();
+		Play.Spawn("shield", -7, 0);
+		GameObject shot = Play.Hero.GetComponent<player>().tama;
+		Object.Instantiate(shot, new Vector3(-6, 0.5f, 0), Quaternion.identity);
+		Object.Instantiate(shot, new Vector3(-6, 0.5f, 0.4f), Quaternion.identity);
+		Play.Frames(2);
+		Assert.Empty(Play.Tagged("sld"));
+		Assert.Equal(6, Play.Named("baku(Clone)").Count);
+	}
+
+	[Fact]
 	public void BurstsThrowFadingPiecesAndDebrisExplodesIntoBomsThatKillEnemiesNearThem()
 	{
 		Play.Game();
@@ -165,6 +178,7 @@ public class EnemyTests
 		Assert.Equal(1, mainGame.bom_t);
 		Assert.Empty(Play.Named("enemy(Clone)"));
 		GameObject bom = Play.Tagged("bom")[0];
+		Assert.True(bom.GetComponent<Renderer>().material.color.a < 1);
 		Assert.Equal(0, score.point);
 		Play.Frames(31);
 		Assert.False(bom.inScene);
