@@ -156,7 +156,7 @@ public class enemy2 : MonoBehaviour {
 		if (collision.gameObject.tag == "deadzone") {
 			// Leaving through the dead zone lowers the remaining count without awarding points or
 			// leaving debris.
-			score.num = score.num = score.num-1;
+			score.num = score.num-1;
 			Destroy (gameObject);
 		} 
 	
@@ -185,7 +185,7 @@ public class enemy2 : MonoBehaviour {
 
 
 		// Every kill path reaches this point, so each death lowers score.num exactly once.
-		score.num = score.num = score.num-1;
+		score.num = score.num-1;
 
 		Destroy (gameObject);
 

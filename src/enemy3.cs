@@ -144,7 +144,7 @@ public class enemy3 : MonoBehaviour {
 		} 
 
 		if (collision.gameObject.tag == "deadzone") {
-			score.num = score.num = score.num-1;
+			score.num = score.num-1;
 			Destroy (gameObject);
 		} 
 
@@ -171,7 +171,7 @@ public class enemy3 : MonoBehaviour {
 		Instantiate(atama, dead2.position, dead2.rotation);
 		Instantiate(doutai, transform.position, transform.rotation);
 
-		score.num = score.num = score.num-1;
+		score.num = score.num-1;
 
 		Destroy (gameObject);
 

@@ -98,7 +98,7 @@ public class enemy4 : MonoBehaviour {
 
 		// Reaching the dead zone is the only way it leaves play and lowers score.num.
 		if (collision.gameObject.tag == "deadzone") {
-			score.num = score.num = score.num-1;
+			score.num = score.num-1;
 			Destroy (gameObject);
 		} 
 
@@ -126,7 +126,7 @@ public class enemy4 : MonoBehaviour {
 		Instantiate(doutai, transform.position, transform.rotation);
 
 
-		score.num = score.num = score.num-1;
+		score.num = score.num-1;
 
 		Destroy (gameObject);
 

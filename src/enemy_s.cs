@@ -79,7 +79,7 @@ public class enemy_s : MonoBehaviour {
 		if (collision.gameObject.tag == "enemy" | collision.gameObject.tag =="enemy2"| collision.gameObject.tag =="enemy3"|collision.gameObject.tag =="sld"|collision.gameObject.tag == "bom") {
 			// Here the count is lowered by the caller, because this sibou, unlike the others, does
 			// not change score.num.
-			score.num = score.num = score.num - 1;
+			score.num = score.num - 1;
 			sibou ();
 		}
 
@@ -88,7 +88,7 @@ public class enemy_s : MonoBehaviour {
 			hitpoint = hitpoint - 1;
 			if (hitpoint <= 0) {
 				score.point = score.point + 10;
-				score.num = score.num = score.num - 1;
+				score.num = score.num - 1;
 				sibou ();
 			}
 		}
@@ -101,7 +101,7 @@ public class enemy_s : MonoBehaviour {
 				hitpoint = hitpoint - 0.5f;
 				if (hitpoint <= 0) {
 					score.point = score.point + 10;
-					score.num = score.num = score.num - 1;
+					score.num = score.num - 1;
 					sibou ();
 				}
 			}
@@ -112,7 +112,7 @@ public class enemy_s : MonoBehaviour {
 		} 
 
 		if (collision.gameObject.tag == "deadzone") {
-			score.num = score.num = score.num-1;
+			score.num = score.num-1;
 			Destroy (gameObject);
 		} 
 

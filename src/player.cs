@@ -84,7 +84,7 @@ public class player : MonoBehaviour {
             if (Time.time > next2)
             {
                 next2 = Time.time + atari;
-                muteki_count = muteki_count += 1;
+                muteki_count += 1;
             }
             if (muteki_count >= 2)
             {
@@ -114,7 +114,7 @@ public class player : MonoBehaviour {
 
 				// score.tstep goes from 2 to 1 on a first jump and from 1 to 0 on a second.
 				if (score.tstep == 2) {
-					score.tstep = score.tstep -= 1;
+					score.tstep -= 1;
 				}
 
 			}else if(jimen == 2){
@@ -126,7 +126,7 @@ public class player : MonoBehaviour {
 				jump00.gameObject.SetActive (false);
 
 				if (score.tstep == 1) {
-					score.tstep = score.tstep -= 1;
+					score.tstep -= 1;
 				}
 
 			}
@@ -360,7 +360,7 @@ public class player : MonoBehaviour {
 		}
 
 		if (collision.gameObject.tag == "enemy"|collision.gameObject.tag == "tama3"|collision.gameObject.tag == "enemy3"|collision.gameObject.tag == "enemy4"|collision.gameObject.tag == "enemy5"|collision.gameObject.tag == "enemy3_"|collision.gameObject.tag == "enemy4_" && muteki == 0) {
-			hitpoint = hitpoint -= 1;
+			hitpoint -= 1;
 			// hitpoint starts at 1, so the first hit breaks the hero apart: two bp bursts, the
 			// body and the head. The hero is then deactivated, not destroyed.
 			if (hitpoint == 0) {
@@ -372,7 +372,7 @@ public class player : MonoBehaviour {
 			}
 		}
 		if(collision.gameObject.tag == "enemy2"){
-			hitpoint = hitpoint -= 1;
+			hitpoint -= 1;
 			if(hitpoint == 0){
 				Instantiate(bp, dead.position, dead.rotation);
 				Instantiate(bp, dead2.position, dead2.rotation);

@@ -41,7 +41,7 @@ public class sayonara : MonoBehaviour {
 	void OnCollisionEnter(Collision collision){
 		if(collision.gameObject.tag == "jimen")
 		{
-			bound=bound-=1;
+			bound-=1;
 		}
 	}
 }

@@ -31,7 +31,7 @@ public class sayonara2 : MonoBehaviour {
 			Instantiate(bp, transform.position, transform.rotation);
 			Destroy (gameObject);
 		}
-		jikan = jikan += 1;
+		jikan += 1;
 
 		if(destroyTime <= jikan){
 			Instantiate(bp, transform.position, transform.rotation);
@@ -42,7 +42,7 @@ public class sayonara2 : MonoBehaviour {
 	void OnCollisionEnter(Collision collision){
 		if(collision.gameObject.tag == "jimen")
 		{
-			bound=bound-=1;
+			bound-=1;
 		}
 	}
 

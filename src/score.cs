@@ -147,7 +147,7 @@ public class score : MonoBehaviour {
             // after death, which shows the Over panel and resets the count.
             if(Time.time>mati){
                 mati = Time.time + wait;
-                mati_count = mati_count = mati_count + 1;
+                mati_count = mati_count + 1;
             }
 
             if(mati_count>=2){
@@ -185,9 +185,9 @@ public class score : MonoBehaviour {
             if (con_tinue==1)
             {
                 Over.gameObject.SetActive(false);
-                ads_num = ads_num = ads_num + 1; //広告を見るカウント
-                point_c = point_c = point_c + 1;
-                left = left = left - 1;
+                ads_num = ads_num + 1; //広告を見るカウント
+                point_c = point_c + 1;
+                left = left - 1;
                 player.hitpoint = 1; //HPを1にして再スタート
                 player.humi = 0;
                 player.muteki = 1;
@@ -663,7 +663,7 @@ public class score : MonoBehaviour {
                             numTotal = 320;
                             trainNum = 8;
                             kirikaeNum = 7;
-                            roop = roop = roop + 1;
+                            roop = roop + 1;
 
                         }else{
 
@@ -671,7 +671,7 @@ public class score : MonoBehaviour {
                             numTotal = 0;
                             trainNum = 0; 
                             kirikaeNum = 0;
-                            roop = roop = roop + 1;
+                            roop = roop + 1;
 
                         }
                     
