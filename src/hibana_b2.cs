@@ -7,7 +7,7 @@ public class hibana_b2 : MonoBehaviour
 	void Start ()
 	{
 		// Same as hibana_b: alpha always drops 0.08 per frame.
-		alpha = new Color((Random.value+0.05f)/20,(Random.value+0.05f)/10,(Random.value+0.05f)/10,(float)0.08);
+		alpha = new Color((Random.value+0.05f)/20,(Random.value+0.05f)/10,(Random.value+0.05f)/10,0.08f);
 	}
 
 	void Update(){

@@ -349,8 +349,7 @@ public class player : MonoBehaviour {
 
 		sound01.Play ();
 		attack = 1;
-		GameObject gameObject = (GameObject)Instantiate (tama);
-		gameObject.transform.position = fire.position;
+		Instantiate (tama).transform.position = fire.position;
 		
 	}
 
