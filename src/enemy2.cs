@@ -165,9 +165,9 @@ public class enemy2 : MonoBehaviour {
 
 	public void shake(){
 
-		float x = 0.06f;
+		float amount = 0.06f;
 
-		iTween.ShakePosition(gameObject,iTween.Hash("x",x,"y",x,"islocal",true,"time",0.2f));
+		iTween.ShakePosition(gameObject,iTween.Hash("x",amount,"y",amount,"islocal",true,"time",0.2f));
 
 
 
