@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class RigidbodyVelocity {
 	public Vector3 velocity;
-	public Vector3 angularVeloccity;
+	public Vector3 angularVelocity;
 	public RigidbodyVelocity(Rigidbody rigidbody){
 		velocity = rigidbody.velocity;
-		angularVeloccity = rigidbody.angularVelocity;
+		angularVelocity = rigidbody.angularVelocity;
 	}
 }

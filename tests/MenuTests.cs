@@ -81,6 +81,6 @@ public class MenuTests
 		RigidbodyVelocity copy = new RigidbodyVelocity(Play.Hero.GetComponent<Rigidbody>());
 		Play.Frames(1);
 		Assert.True(copy.velocity.y > Play.Hero.GetComponent<Rigidbody>().velocity.y);
-		Assert.Equal(Vector3.zero, copy.angularVeloccity);
+		Assert.Equal(Vector3.zero, copy.angularVelocity);
 	}
 }
